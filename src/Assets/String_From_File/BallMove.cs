@@ -1,0 +1,63 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BallMove : MonoBehaviour
+{
+	public static float ballStampX;
+
+	public static float ballStampY;
+
+	public static void randomStampXY()
+	{
+		ballStampX = UnityEngine.Random.Range(10,100);
+		ballStampX /= 100;
+		int num = UnityEngine.Random.Range(0,2);
+		if (num < 1)
+		{
+			ballStampX *= -1;
+		}
+		if (ballStampX >= 0)
+		{
+			ballStampY = 1 - ballStampX;
+		}
+		else
+		{
+			ballStampY = -1 - ballStampX;
+		}
+		num = UnityEngine.Random.Range(0,2);
+		if (num < 1)
+		{
+			ballStampY *= -1;
+		}
+	}
+
+	public static void bounceWall()
+	{
+		ballStampY *= -1;
+	}
+
+	public static void bouncePlayer()
+	{
+		if (ballStampX >= 0)
+		{
+			ballStampX *= -1;
+			return;
+		}
+		ballStampX = UnityEngine.Random.Range(10,100);
+		ballStampX /= 100;
+		if (ballStampX >= 0)
+		{
+			ballStampY = 1 - ballStampX;
+		}
+		else
+		{
+			ballStampY = -1 - ballStampX;
+		}
+		int num = UnityEngine.Random.Range(0,2);
+		if (num < 1)
+		{
+			ballStampY *= -1;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class pointsShower : MonoBehaviour
+{
+	public int toShow;
+
+	public void Update()
+	{
+		if (!ballScript.ballMove)
+		{
+			return;
+		}
+		if (toShow == 1)
+		{
+			string text = "Computer: " + points.enemyPoints;
+		}
+		else if (toShow == 0)
+		{
+			string text = "Player: " + points.playerPoints;
+		}
+	}
+}
