@@ -14,11 +14,11 @@ public class pointsShower : MonoBehaviour
 		}
 		if (toShow == 1)
 		{
-			string text = "Computer: " + points.enemyPoints;
+			GetComponent<TextMesh>().text = "Computer: " + points.enemyPoints;
 		}
 		else if (toShow == 0)
 		{
-			string text = "Player: " + points.playerPoints;
+			GetComponent<TextMesh>().text = "Player: " + points.playerPoints;
 		}
 	}
 }
