@@ -113,7 +113,8 @@ public class Scene
 
 	private TextMesh Label(int toShow)
 	{
-		Add<pointsShower>(new GameObject()).toShow = toShow;
-		return scripts[^1].gameObject.AddComponent<TextMesh>();
+		pointsShower label = Add<pointsShower>(new GameObject());
+		label.toShow = toShow;
+		return label.gameObject.AddComponent<TextMesh>();
 	}
 }
