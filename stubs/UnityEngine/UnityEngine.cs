@@ -27,7 +27,6 @@ namespace UnityEngine
 
 	public struct Vector2
 	{
-		public float x;
 		public float y;
 	}
 
