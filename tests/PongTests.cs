@@ -118,6 +118,14 @@ public class PongTests
 		Serve(-2, 6, 0, 0);
 		Frames(70);
 		Assert.InRange(scene.enemy.transform.position.y, -0.5f, 0.5f);
+		Serve(2, 6, 0, 0);
+		Frames(11);
+		Serve(8.99f, 0, 1, 0);
+		scene.Frame("");
+		float y = scene.enemy.transform.position.y;
+		Serve(2, 6, 0, 0);
+		Frames(9);
+		Assert.Equal(y, scene.enemy.transform.position.y);
 	}
 
 	[Fact]

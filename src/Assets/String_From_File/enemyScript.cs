@@ -85,9 +85,10 @@ public class enemyScript : MonoBehaviour
 			{
 				moveWithBall = true;
 			}
-			else if (ballScript.ballX < pointToMove)
+			else if (ballScript.ballX <= pointToMove)
 			{
 				moveWithBall = false;
+				currentReactTime = 0;
 			}
 			if (maxMoveSpeed > currentMoveSpeed)
 			{
