@@ -56,8 +56,6 @@ public class ballScript : MonoBehaviour
 		{
 			Vector3 position = transform.position;
 			position.x = 0;
-			transform.position = position;
-			position = transform.position;
 			position.y = 0;
 			transform.position = position;
 			ballSpeed = ballStartSpeed;
@@ -69,8 +67,6 @@ public class ballScript : MonoBehaviour
 		{
 			Vector3 position = transform.position;
 			position.x = 0;
-			transform.position = position;
-			position = transform.position;
 			position.y = 0;
 			transform.position = position;
 			ballSpeed = ballStartSpeed;
@@ -78,12 +74,10 @@ public class ballScript : MonoBehaviour
 			points.enemyPoints++;
 			BallMove.randomStampXY();
 		}
-		if (!(transform.position.y >= -7) || !(transform.position.y <= 7))
+		if (transform.position.y < -7 || transform.position.y > 7)
 		{
 			Vector3 position = transform.position;
 			position.x = 0;
-			transform.position = position;
-			position = transform.position;
 			position.y = 0;
 			transform.position = position;
 			ballSpeed = ballStartSpeed;
