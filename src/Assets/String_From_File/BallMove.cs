@@ -12,8 +12,8 @@ public class BallMove : MonoBehaviour
 	{
 		ballStampX = UnityEngine.Random.Range(10,100);
 		ballStampX /= 100;
-		int num = UnityEngine.Random.Range(0,2);
-		if (num < 1)
+		int coinFlip = UnityEngine.Random.Range(0,2);
+		if (coinFlip < 1)
 		{
 			ballStampX *= -1;
 		}
@@ -25,8 +25,8 @@ public class BallMove : MonoBehaviour
 		{
 			ballStampY = -1 - ballStampX;
 		}
-		num = UnityEngine.Random.Range(0,2);
-		if (num < 1)
+		coinFlip = UnityEngine.Random.Range(0,2);
+		if (coinFlip < 1)
 		{
 			ballStampY *= -1;
 		}
@@ -54,8 +54,8 @@ public class BallMove : MonoBehaviour
 		{
 			ballStampY = -1 - ballStampX;
 		}
-		int num = UnityEngine.Random.Range(0,2);
-		if (num < 1)
+		int coinFlip = UnityEngine.Random.Range(0,2);
+		if (coinFlip < 1)
 		{
 			ballStampY *= -1;
 		}

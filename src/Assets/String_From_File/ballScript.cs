@@ -50,8 +50,8 @@ public class ballScript : MonoBehaviour
 
 	public void ballDirection()
 	{
-		float num = ballSpeed * Time.deltaTime;
-		transform.position += new Vector3(BallMove.ballStampX,BallMove.ballStampY,0) * num;
+		float distance = ballSpeed * Time.deltaTime;
+		transform.position += new Vector3(BallMove.ballStampX,BallMove.ballStampY,0) * distance;
 		if (transform.position.x > outerBound)
 		{
 			Vector3 position = transform.position;

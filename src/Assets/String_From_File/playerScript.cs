@@ -14,12 +14,12 @@ public class playerScript : MonoBehaviour
 		{
 			return;
 		}
-		float num = 0;
+		float amtToMove = 0;
 		if (Input.touchCount > 0)
 		{
-			num = playerSpeed * Input.GetTouch(0).deltaPosition.y * 0.01f;
+			amtToMove = playerSpeed * Input.GetTouch(0).deltaPosition.y * 0.01f;
 		}
-		transform.Translate(new Vector3(0,0,num));
+		transform.Translate(new Vector3(0,0,amtToMove));
 		playerY = transform.position.y;
 		if (transform.position.y > 4.1f)
 		{
