@@ -45,7 +45,7 @@ public class enemyScript : MonoBehaviour
 			}
 			else if (!moveWithBall)
 			{
-				if (transform.position.y > 0 || transform.position.y < 0)
+				if (transform.position.y != 0)
 				{
 					if (Mathf.Abs(transform.position.y) < 0.5f)
 					{
@@ -53,7 +53,7 @@ public class enemyScript : MonoBehaviour
 					}
 					else
 					{
-						amtToMove = ((transform.position.y <= 0) ? StartSpeed : (StartSpeed * -1));
+						amtToMove = transform.position.y <= 0 ? StartSpeed : StartSpeed * -1;
 					}
 				}
 			}

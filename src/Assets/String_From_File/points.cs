@@ -26,7 +26,7 @@ public class points : MonoBehaviour
 		{
 			Application.Quit();
 		}
-		tp.text = string.Empty + playerPoints;
-		tc.text = string.Empty + enemyPoints;
+		tp.text = playerPoints.ToString();
+		tc.text = enemyPoints.ToString();
 	}
 }
